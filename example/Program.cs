@@ -9,7 +9,7 @@ var sound = bg.GetComponent<Sound>();
 sound.audio_NPT = bg.GetComponent<AudioSource>();
 sound.audio_NPT.clip = new AudioClip { name = "logo jingle", length = 2 };
 sound.audioBG = bg.AddComponent<AudioSource>();
-sound.audioBG.clip = new AudioClip { name = "music" };
+sound.audioBG.clip = new AudioClip { name = "theme" };
 sound.audioBG.loop = true;
 sound.audioClick = bg.AddComponent<AudioSource>();
 new GameObject("AdsManager", typeof(MyAdsManager));

@@ -9,12 +9,13 @@ public class KitchenTests : Scene
 		BGScreen();
 	}
 
-	static ActiveToPlay Next(string name = "Next") => Hidden(name, typeof(ActiveToPlay)).GetComponent<ActiveToPlay>();
+	static ActiveToPlay Next() => Hidden("Next", typeof(ActiveToPlay)).GetComponent<ActiveToPlay>();
 
 	static DrapItem Draggable(GameObject item)
 	{
 		var drag = item.AddComponent<DrapItem>();
 		drag.positionDefaultToUse = item.transform.position;
+		// Unity serializes a scene's array empty, never null.
 		drag.OJChild = new GameObject[0];
 		return drag;
 	}
