@@ -19,10 +19,9 @@ namespace UnityEngine
 			clone.name = original.name + "(Clone)";
 			// As in Unity, a clone's references to the copied hierarchy point at the copies.
 			foreach (var b in map.Values.OfType<MonoBehaviour>())
-				for (var t = b.GetType(); t != typeof(Object); t = t.BaseType)
-					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (f.GetValue(b) is Object o && map.TryGetValue(o, out var copy))
-							f.SetValue(b, copy);
+				foreach (var f in b.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					if (f.GetValue(b) is Object o && map.TryGetValue(o, out var copy))
+						f.SetValue(b, copy);
 			return clone;
 		}
 
