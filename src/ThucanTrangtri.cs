@@ -42,17 +42,12 @@ public class ThucanTrangtri : MonoBehaviour {
 			{
 				if(NextItem!=null)
 				{
-					// NextItem is activated here and again below, so Active runs twice.
 					Destroy(Help);
-					NextItem.Active();
 				}
 				else
 				{
 					if(!finish && effFinish!=null && Help!=null)
 					{
-						// The effect object is destroyed and then shown in the same frame; Destroy
-						// takes effect at the frame end.
-						Destroy(effFinish.gameObject.gameObject);
 						effFinish.Show();
 						finish = true;
 						Destroy(Help);

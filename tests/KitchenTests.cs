@@ -456,7 +456,7 @@ public class KitchenTests : Scene
 		Press(3, 0);
 		DragTo(0, 0);
 		Release(0, 0);
-		Assert.True(screen.activeSelf);
+		Assert.True(screen.activeInHierarchy);
 		Assert.True(GameObject.Find("Topping(Clone)") != null);
 	}
 

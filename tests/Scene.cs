@@ -94,6 +94,7 @@ public abstract class Scene
 	{
 		var finish = Make("Finish", 9, 9, typeof(ControlFinish)).GetComponent<ControlFinish>();
 		finish.eff = Hidden("FinishScreen");
+		finish.eff.transform.parent = finish.transform;
 		return finish;
 	}
 }
