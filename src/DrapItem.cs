@@ -100,8 +100,7 @@ public class DrapItem : MonoBehaviour {
         BackupLayer();
         // Lerp with t = 1 returns positionDefaultToUse exactly, and it is applied as a local
         // position.
-        Vector3 tempPos = Vector3.Lerp(transform.position, positionDefaultToUse, 1f);
-        transform.localPosition = tempPos;
+        transform.localPosition = Vector3.Lerp(transform.position, positionDefaultToUse, 1f);
         collider2D.enabled = true;
         // Invoked by name after 1 s, so renaming ShowOJBongdo breaks it without an error.
         Invoke("ShowOJBongdo", 1f);
@@ -142,8 +141,7 @@ public class DrapItem : MonoBehaviour {
     public void SetPosDefault(bool activeCollider)
     {
         BackupLayer();
-        Vector3 tempPos = Vector3.Lerp(transform.position, positionDefaultToUse, 1f);
-        transform.localPosition = tempPos;
+        transform.localPosition = Vector3.Lerp(transform.position, positionDefaultToUse, 1f);
         if (activeCollider)
             collider2D.enabled = true;
         Invoke("ShowOJBongdo", 1f);

@@ -41,7 +41,7 @@ public class EatPizza : MonoBehaviour {
 		else
 		{
 		Gr4.SetActive(true);
-		Destroy(Gr3.gameObject);
+		Destroy(Gr3);
 		}
 	}
 }

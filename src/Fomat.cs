@@ -33,8 +33,7 @@ public class Fomat : MonoBehaviour {
     public void RestorePosition()
     {
         BackupHelp();
-        Vector3 tempPos = Vector3.Lerp(transform.position, positionDefaultToUse, 1f);
-        transform.localPosition = tempPos;
+        transform.localPosition = Vector3.Lerp(transform.position, positionDefaultToUse, 1f);
         collider2D.enabled = true;
     }
     void BackupHelp()

@@ -75,11 +75,10 @@ public class HelpFollow : MonoBehaviour {
         }
         if( BeginDrag && FollowX_Right)
         {
-           Vector3 touchPos1= Camera.main.ScreenToWorldPoint(Input.mousePosition);
            // For FollowX_Right, from x = 2.0 a move to 2.1 is kept; a move to 1.9 gives -0.1 and
            // cancels, so the stroke must restart at begin.
-           if (touchPos1.x - deltaX >= 0f)
-               deltaX = touchPos1.x;
+           if (touchPos.x - deltaX >= 0f)
+               deltaX = touchPos.x;
            else
            {
                deltaX = -1000;
@@ -89,9 +88,8 @@ public class HelpFollow : MonoBehaviour {
         }
         else if (BeginDrag && FollowX_Left)
         {
-            Vector3 touchPos1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            if (touchPos1.x - deltaX <= 0f)
-                deltaX = touchPos1.x;
+            if (touchPos.x - deltaX <= 0f)
+                deltaX = touchPos.x;
             else
             {
                 deltaX = 1000;
@@ -101,9 +99,8 @@ public class HelpFollow : MonoBehaviour {
         }
         else if (BeginDrag && FollowY_Down)
         {
-            Vector3 touchPos1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            if (touchPos1.y - deltaY <= 0f)
-                deltaY = touchPos1.y;
+            if (touchPos.y - deltaY <= 0f)
+                deltaY = touchPos.y;
             else
             {
                 deltaY = 1000;
@@ -113,9 +110,8 @@ public class HelpFollow : MonoBehaviour {
         }
         else if (BeginDrag && FollowY_Up)
         {
-            Vector3 touchPos1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            if (touchPos1.y - deltaY >= 0f)
-                deltaY = touchPos1.y;
+            if (touchPos.y - deltaY >= 0f)
+                deltaY = touchPos.y;
             else
             {
                 deltaY = -1000;
