@@ -40,21 +40,21 @@ public class Conlan : MonoBehaviour {
     {
         if (other.Equals(Target) && drap)
         {
-            Vector3 temp = bot1.transform.localScale;
+            Vector3 scale = bot1.transform.localScale;
             // Growth adds 0.002 per physics step on both axes; once y caps at 1.1 (50 steps from
             // scale 1), x gains 0.007 per step.
-            if (temp.x >= 1.5f)
+            if (scale.x >= 1.5f)
             {
-                temp = new Vector3(1.5f, 1.1f, 1);
-                Color temp1 = bot1.color;
-                temp1 = new Color(temp1.r, temp1.g, temp1.b, temp1.a - 0.002f);
-                Color temp2 = bot2.color;
-                temp2 = new Color(temp2.r, temp2.g, temp2.b, temp2.a + 0.002f);
-                bot1.color = temp1;
-                bot2.color = temp2;
+                scale = new Vector3(1.5f, 1.1f, 1);
+                Color color1 = bot1.color;
+                color1 = new Color(color1.r, color1.g, color1.b, color1.a - 0.002f);
+                Color color2 = bot2.color;
+                color2 = new Color(color2.r, color2.g, color2.b, color2.a + 0.002f);
+                bot1.color = color1;
+                bot2.color = color2;
                 // From bot2 alpha 0 this takes about 500 steps. StopMove disables the collider,
                 // which ends trigger calls so this block runs once.
-                if (temp2.a >= 1)
+                if (color2.a >= 1)
                 {
                     GetComponent<DrapItem>().StopMove();
                     GetComponent<TweenManager>().MoveToPositionDefault(true);
@@ -70,12 +70,12 @@ public class Conlan : MonoBehaviour {
             }
             else
             {
-                temp = new Vector3(temp.x + 0.002f, temp.y + 0.002f, 1);
-                if (temp.y >= 1.1f)
+                scale = new Vector3(scale.x + 0.002f, scale.y + 0.002f, 1);
+                if (scale.y >= 1.1f)
                 {
-                    temp = new Vector3(temp.x + 0.005f, 1.1f, 1);
+                    scale = new Vector3(scale.x + 0.005f, 1.1f, 1);
                 }
-                bot1.transform.localScale = temp;
+                bot1.transform.localScale = scale;
             }
         }
     }

@@ -80,8 +80,8 @@ public class DrapItem : MonoBehaviour {
         }
         if (move)
         {
-            Vector3 temp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            transform.position = new Vector3(temp.x, temp.y, transform.position.z);
+            Vector3 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            transform.position = new Vector3(touchPos.x, touchPos.y, transform.position.z);
         }
         if (Input.GetMouseButtonUp(0))
         {

@@ -32,15 +32,15 @@ public class MayDanhTrung2 : MonoBehaviour {
         {
             eff.SetActive(true);
             PlayAudioEff();
-            Color temp1 = cachua1.color;
-            temp1 = new Color(temp1.r, temp1.g, temp1.b, temp1.a - 0.004f);
-            cachua1.color = temp1;
-            sugar.color = temp1;
-            fomat.color = temp1; 
-            Color temp2 = cachua2.color;
-            temp2 = new Color(temp2.r, temp2.g, temp2.b, temp2.a + 0.002f);
-            cachua2.color = temp2;
-            if (temp2.a >= 1)
+            Color color1 = cachua1.color;
+            color1 = new Color(color1.r, color1.g, color1.b, color1.a - 0.004f);
+            cachua1.color = color1;
+            sugar.color = color1;
+            fomat.color = color1; 
+            Color color2 = cachua2.color;
+            color2 = new Color(color2.r, color2.g, color2.b, color2.a + 0.002f);
+            cachua2.color = color2;
+            if (color2.a >= 1)
             {
                 // Finish locks Parent in place with state 3 and its collider off.
                 Parent.GetComponent<DrapItem>().StopMove();

@@ -13,7 +13,7 @@ public class MyAdsManager : MonoBehaviour {
 	private static int numAdsShow;
 	public static string myURL = "market://search?q=pub:Example+Games";
 
-	private static string INTERSTITITALID = "ca-app-pub-0000000000000000/1111111111";
+	private static string INTERSTITIALID = "ca-app-pub-0000000000000000/1111111111";
 	private static InterstitialAd interstitial;
 
 	public static int GetNumAdsShow()
@@ -36,7 +36,7 @@ public class MyAdsManager : MonoBehaviour {
 		request = new AdRequest.Builder ().Build ();
 		bannerView.LoadAd (request);
 
-		interstitial = new InterstitialAd(INTERSTITITALID);
+		interstitial = new InterstitialAd(INTERSTITIALID);
 		AdRequest interstitialRequest = new AdRequest.Builder().Build();
 		interstitial.LoadAd(interstitialRequest);
 	}
@@ -77,7 +77,7 @@ public class MyAdsManager : MonoBehaviour {
 				interstitial.Show ();
 				// A shown interstitial is replaced by a fresh one and a new request so a later
 				// call has something to show.
-				interstitial = new InterstitialAd (INTERSTITITALID);
+				interstitial = new InterstitialAd (INTERSTITIALID);
 				AdRequest request = new AdRequest.Builder ().Build ();
 				interstitial.LoadAd (request);			
 			}

@@ -25,9 +25,9 @@ public class SoundEffect : MonoBehaviour {
 			MyAdsManager.HideBanner();
 		}
 	}
-	public void PlayAudioStep(AudioClip a,bool loop)
+	public void PlayAudioStep(AudioClip clip,bool loop)
 	{
-		audio.clip = a;
+		audio.clip = clip;
 		audio.volume = 1;
 		audio.loop = loop;
 		audio.Play();
