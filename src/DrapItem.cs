@@ -98,11 +98,8 @@ public class DrapItem : MonoBehaviour {
     {
         BackupHelp();
         BackupLayer();
-        // Lerp with t = 1 returns positionDefaultToUse exactly, and it is applied as a local
-        // position.
         transform.localPosition = Vector3.Lerp(transform.position, positionDefaultToUse, 1f);
         collider2D.enabled = true;
-        // Invoked by name after 1 s, so renaming ShowOJBongdo breaks it without an error.
         Invoke("ShowOJBongdo", 1f);
     }
     void ShowOJBongdo()
@@ -126,8 +123,6 @@ public class DrapItem : MonoBehaviour {
     {
         if (renderer != null)
             renderer.sortingOrder = layerDefault;
-        // Children are lowered by layerDrap rather than reset, so they return to their old order
-        // only if raised once per drag.
         foreach (GameObject OJ in OJChild)
         {
             if (OJ != null)

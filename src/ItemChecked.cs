@@ -17,9 +17,6 @@ public class ItemChecked : MonoBehaviour {
 	void Update () {
 	
 	}
-	/// <summary>
-	/// The sprite swap is not undone on exit.
-	/// </summary>
 	void OnMouseEnter()
     {
         if (img != null)

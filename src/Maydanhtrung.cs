@@ -38,7 +38,6 @@ public class Maydanhtrung: MonoBehaviour {
 			// Shrinks y by 0.002 per physics step with no lower bound; at 50 steps a second, 5
 			// seconds takes 0.5 off the scale.
 			botbanh.transform.localScale = new Vector3(botbanh.transform.localScale.x,botbanh.transform.localScale.y-0.002f,1);
-			// Nothing stops this branch from running again on later stays once time passes 5.
 			if(time>=5)
 			{
 				if(audioeff!=null){

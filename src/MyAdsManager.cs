@@ -64,7 +64,6 @@ public class MyAdsManager : MonoBehaviour {
 	public static void HideBanner()
 	{
 		if (Application.isEditor) {return;}
-		// Unlike ShowBanner, there is no null check, so this needs Awake to have run first.
 		bannerView.Hide();
 	}
 	public static void ShowInterStitial()

@@ -55,7 +55,6 @@ public class Sound : MonoBehaviour {
 
 	public void PlayAudioBeautyful()
 	{
-		// Unlike its siblings, no null check on audio_beatuful.
 		if(PlayerPrefs.GetInt("IsSound")==0)
 		{
 			if(!audio_beatuful.isPlaying){

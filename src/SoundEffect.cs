@@ -120,7 +120,6 @@ public class SoundEffect : MonoBehaviour {
 	}
 	public void PlayAudioFinishAction()
 	{
-		// Range with ints excludes the upper bound, so any index is valid; an empty array throws.
 		int index = Random.Range(0,audio_DoneAction.Length);
 		// The random pick is skipped silently if the source is busy.
 		if(PlayerPrefs.GetInt("IsSound")==0 && audio_DoneAction[index]!=null && !audio.isPlaying)

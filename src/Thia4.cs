@@ -23,7 +23,7 @@ public class Thia4 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Presumably an animation event; the scale bands make each call step to the next size.
+	/// Animation event; the scale bands make each call step to the next size.
 	/// </summary>
 	void ShowNuocsot()
 	{
@@ -65,7 +65,6 @@ public class Thia4 : MonoBehaviour {
 			NextItem[0].Active();
 			Char.SetSmile();
 		}
-		// Particles is used without the null check done in ShowNuocsot.
 		Instantiate(Particles,transform.position,Quaternion.identity);
 	}
 
