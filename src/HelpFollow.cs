@@ -23,7 +23,7 @@ public class HelpFollow : MonoBehaviour {
     /// <summary>
     /// The ±1000 values are out-of-range sentinels, so the first direction check always passes.
     /// </summary>
-    float deltaX = -1000, deltaY = -1000;
+    float lastX = -1000, lastY = -1000;
     // Use this for initialization
     void Start()
     {
@@ -65,56 +65,56 @@ public class HelpFollow : MonoBehaviour {
             BeginDrag = true;
             print("begin");
             if (FollowX_Right)
-                deltaX = -1000;
+                lastX = -1000;
             else if (FollowX_Left)
-                deltaX = 1000;
+                lastX = 1000;
             else if (FollowY_Up)
-                deltaY = -1000;
+                lastY = -1000;
             else if (FollowY_Down)
-                deltaY = 1000;
+                lastY = 1000;
         }
         if( BeginDrag && FollowX_Right)
         {
            // For FollowX_Right, from x = 2.0 a move to 2.1 is kept; a move to 1.9 gives -0.1 and
            // cancels, so the stroke must restart at begin.
-           if (touchPos.x - deltaX >= 0f)
-               deltaX = touchPos.x;
+           if (touchPos.x - lastX >= 0f)
+               lastX = touchPos.x;
            else
            {
-               deltaX = -1000;
+               lastX = -1000;
                BeginDrag = false;
                return;
            }
         }
         else if (BeginDrag && FollowX_Left)
         {
-            if (touchPos.x - deltaX <= 0f)
-                deltaX = touchPos.x;
+            if (touchPos.x - lastX <= 0f)
+                lastX = touchPos.x;
             else
             {
-                deltaX = 1000;
+                lastX = 1000;
                 BeginDrag = false;
                 return;
             }
         }
         else if (BeginDrag && FollowY_Down)
         {
-            if (touchPos.y - deltaY <= 0f)
-                deltaY = touchPos.y;
+            if (touchPos.y - lastY <= 0f)
+                lastY = touchPos.y;
             else
             {
-                deltaY = 1000;
+                lastY = 1000;
                 BeginDrag = false;
                 return;
             }
         }
         else if (BeginDrag && FollowY_Up)
         {
-            if (touchPos.y - deltaY >= 0f)
-                deltaY = touchPos.y;
+            if (touchPos.y - lastY >= 0f)
+                lastY = touchPos.y;
             else
             {
-                deltaY = -1000;
+                lastY = -1000;
                 BeginDrag = false;
                 return;
             }

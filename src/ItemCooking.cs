@@ -37,10 +37,10 @@ public class ItemCooking : MonoBehaviour {
     }
     void MoveToPosConfix()
     {
-        TweenParms MyParms = new TweenParms();
-        MyParms.Prop("position", PosFixToRun);
+        TweenParms parms = new TweenParms();
+        parms.Prop("position", PosFixToRun);
         // Tweens world position over 0.6 s, then starts the cooking animation.
-        HOTween.To(transform, 0.6f, MyParms).ApplyCallback(CallbackType.OnComplete,RunAnimation);
+        HOTween.To(transform, 0.6f, parms).ApplyCallback(CallbackType.OnComplete,RunAnimation);
     }
     /// <summary>
     /// Raises LayerNoi to order 10 while cooking; FinishAnimation puts it back to 3.

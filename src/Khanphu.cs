@@ -40,9 +40,9 @@ public class Khanphu : MonoBehaviour {
         {
             backup_Sprite = true;
             GetComponent<DrapItem>().StopMove();
-            TweenParms tempParms = new TweenParms();
-            tempParms.Prop("position", posfix);
-            HOTween.To(transform, 1.5f, tempParms);
+            TweenParms parms = new TweenParms();
+            parms.Prop("position", posfix);
+            HOTween.To(transform, 1.5f, parms);
             Invoke("Finish", 1.5f);
         }
     }
